@@ -1080,7 +1080,7 @@ public class level1 : MonoBehaviour {
 		
 		
 		GameObject fif=GameObject.Find(strii);
-		
+		if(fif==null) yield break;
 		Material blikk= fif.GetComponent<MeshRenderer>().materials[1];
 		
 		float x=0;

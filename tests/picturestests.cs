@@ -1,0 +1,31 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class picturestests : game {
+	[Fact]
+	public void a_medium_round_shows_pool_pictures() {
+		PlayerPrefs.SetInt("diffilvl2", 2);
+		PlayerPrefs.SetInt("ujeobuchen", 1);
+		Assert.Contains("scene 2", run("click novayabut", "click picturess"));
+		if (line("najatpodzkaska") != null) run("click najatpodzkaska");
+		run("wait 3");
+		Assert.Equal("difficulty: medium", text("textfordiffi"));
+		var faces = pictures();
+		Assert.Equal(6, faces.Count);
+		Assert.All(faces.Values, f => Assert.StartsWith("temppicture", f));
+		clear();
+		Assert.Contains("scene 2", run("wait 2"));
+		Assert.Equal(1, working.level);
+	}
+
+	[Fact]
+	public void round_seven_on_easy_saves_its_own_difficulty() {
+		working.level = 7;
+		begin("picturess");
+		clear();
+		Assert.Contains("scene 2", run("wait 2"));
+		Assert.Equal(2, PlayerPrefs.GetInt("diffilvl2", 0));
+		Assert.Equal(0, PlayerPrefs.GetInt("diffilvl1", 0));
+	}
+}
