@@ -144,4 +144,17 @@ public class numberstests : game {
 		run("wait 15");
 		Assert.Equal(2, look().Count(l => char.IsDigit(l[0])));
 	}
+
+	[Fact]
+	public void the_sound_setting_outlasts_a_restart() {
+		var prefs = System.IO.Path.GetTempFileName();
+		player.start(prefs);
+		begin("numberss");
+		run("click soundbut");
+		player.start(prefs);
+		begin("numberss");
+		Assert.EndsWith("[soundoff]", line("soundbut"));
+		Assert.DoesNotContain("sound", run("click 1", "wait 0.1"));
+		System.IO.File.Delete(prefs);
+	}
 }
