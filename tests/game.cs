@@ -44,11 +44,11 @@ public class game {
 	static string place(string l) => string.Join(",", l.Split('(').Last().Split(',').Take(2));
 
 	// From the menu with the tutorial seen, into the first round of a game, past the tip and intro.
-	protected void begin(string button) {
+	protected string begin(string button) {
 		PlayerPrefs.SetInt("ujeobuchen", 1);
-		run("click novayabut", "click " + button);
-		if (line("najatpodzkaska") != null) run("click najatpodzkaska");
-		run("wait 3");
+		var shown = run("click novayabut", "click " + button);
+		if (line("najatpodzkaska") != null) shown += run("click najatpodzkaska");
+		return shown + run("wait 3");
 	}
 
 	// Finds every pair of the round, one pair after the other.

@@ -6,10 +6,7 @@ public class picturestests : game {
 	[Fact]
 	public void a_medium_round_shows_pool_pictures() {
 		PlayerPrefs.SetInt("diffilvl2", 2);
-		PlayerPrefs.SetInt("ujeobuchen", 1);
-		Assert.Contains("scene 2", run("click novayabut", "click picturess"));
-		if (line("najatpodzkaska") != null) run("click najatpodzkaska");
-		run("wait 3");
+		Assert.Contains("scene 2", begin("picturess"));
 		Assert.Equal("difficulty: medium", text("textfordiffi"));
 		var faces = pictures();
 		Assert.Equal(6, faces.Count);
