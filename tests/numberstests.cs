@@ -132,9 +132,14 @@ public class numberstests : game {
 
 	[Fact]
 	public void the_backs_show_one_of_the_twelve_textures() {
+		string back() => Assert.Single(look().Where(l => char.IsDigit(l[0])).Select(l => l.Split('[')[1]).Distinct());
 		begin("numberss");
-		var backs = look().Where(l => char.IsDigit(l[0])).Select(l => l.Split('[')[1]).Distinct();
-		Assert.Matches(@"^backfacee([0-9]|1[01])\]$", Assert.Single(backs));
+		var first = back();
+		Assert.Matches(@"^backfacee([0-9]|1[01])\]$", first);
+		clear();
+		run("wait 5");
+		Assert.Equal(1, working.level);
+		Assert.Equal(first, back());
 	}
 
 	[Fact]

@@ -31,6 +31,7 @@ namespace UnityEngine {
 			next = null;
 			Console.WriteLine("scene " + name);
 			scenes[name]();
+			start();
 		}
 
 		internal static void loadnext(string name) { next = name; }
@@ -39,12 +40,7 @@ namespace UnityEngine {
 			frames++;
 			Time.deltaTime = Time.timeScale / 60f;
 			clock += Time.deltaTime;
-			foreach (var b in behaviours.ToList()) {
-				if (!b.started && b.gameObject.visible) {
-					b.started = true;
-					call(b, "Start");
-				}
-			}
+			start();
 			foreach (var b in behaviours.ToList()) {
 				if (b.gameObject.visible) call(b, "Update");
 			}
@@ -56,6 +52,15 @@ namespace UnityEngine {
 			}
 			Input.down = false;
 			if (next != null) load(next);
+		}
+
+		static void start() {
+			foreach (var b in behaviours.ToList()) {
+				if (!b.started && b.gameObject.visible) {
+					b.started = true;
+					call(b, "Start");
+				}
+			}
 		}
 
 		// Puts the mouse on the object and holds the button down for one frame.

@@ -73,8 +73,14 @@ namespace UnityEngine {
 
 		public void Translate(Vector3 v) { Translate(v.x, v.y, v.z); }
 		public void Translate(float x, float y, float z) { position = new Vector3(position.x + x, position.y + y, position.z + z); }
-		public void Rotate(Vector3 axis, float angle) {
+		public void Rotate(Vector3 axis, float angle) { turn(axis, angle, position); }
+
+		// Turns the object and its children, their places about y around the pivot.
+		void turn(Vector3 axis, float angle, Vector3 pivot) {
 			eulerAngles = new Vector3(eulerAngles.x + axis.x * angle, eulerAngles.y + axis.y * angle, eulerAngles.z + axis.z * angle);
+			double a = axis.y * angle * System.Math.PI / 180, x = position.x - pivot.x, z = position.z - pivot.z;
+			position = new Vector3(pivot.x + (float)(x * System.Math.Cos(a) + z * System.Math.Sin(a)), position.y, pivot.z + (float)(z * System.Math.Cos(a) - x * System.Math.Sin(a)));
+			foreach (var child in Engine.objects.Where(c => c.transform.parent == this).ToList()) child.transform.turn(axis, angle, pivot);
 		}
 	}
 

@@ -2,6 +2,7 @@
 // wires in code what the scene file would hold, loads "menu", and reads click, wait and look
 // commands from standard input.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -16,6 +17,7 @@ public static class player {
 
 	public static void start(string prefs) {
 		PlayerPrefs.open(prefs);
+		assets.Clear();
 		Engine.quit = false;
 		Engine.scenes["menu"] = menuscene;
 		Engine.scenes["training"] = trainingscene;
@@ -55,7 +57,7 @@ public static class player {
 		return s;
 	}
 
-	static string number(float f) => Math.Round(f, 3).ToString(CultureInfo.InvariantCulture);
+	static string number(float f) => (Math.Round(f, 3) + 0.0).ToString(CultureInfo.InvariantCulture);
 
 	// One object holding the script, and each public field filled by its type and named after it.
 	static T scene<T>() where T : MonoBehaviour {
@@ -68,15 +70,24 @@ public static class player {
 			} else if (n != "textss" && !n.StartsWith("choisem") && (t == typeof(TextMesh) || t == typeof(MeshRenderer) || t == typeof(AudioSource))) {
 				f.SetValue(script, thing(n, t));
 			} else if (t == typeof(Material) || t == typeof(Texture) || t == typeof(AudioClip)) {
-				var o = (UnityEngine.Object)Activator.CreateInstance(t);
-				o.name = n;
-				f.SetValue(script, o);
+				f.SetValue(script, asset(t, n));
 			} else if (t == typeof(Texture[])) {
 				var slots = (Texture[])f.GetValue(script);
-				for (int i = 0; i < slots.Length; i++) slots[i] = new Texture { name = n + i };
+				for (int i = 0; i < slots.Length; i++) slots[i] = (Texture)asset(typeof(Texture), n + i);
 			}
 		}
 		return script;
+	}
+
+	// Made once per run and handed to every later load, as Unity keeps assets across scenes.
+	static Dictionary<(Type, string), UnityEngine.Object> assets = new Dictionary<(Type, string), UnityEngine.Object>();
+
+	static UnityEngine.Object asset(Type type, string name) {
+		if (!assets.TryGetValue((type, name), out var o)) {
+			assets[(type, name)] = o = (UnityEngine.Object)Activator.CreateInstance(type);
+			o.name = name;
+		}
+		return o;
 	}
 
 	static Type[] parts(string name) {
@@ -132,7 +143,7 @@ public static class player {
 		GameObject panel = s.panel, face = s.panelwithpicture, texts = s.texts, cyl = s.cyl;
 		camera(s.camerav);
 		s.textss = texts.GetComponent<TextMesh>();
-		panel.GetComponent<MeshRenderer>().materials = new[] { back.backfacemat, new Material { name = "shine" } };
+		panel.GetComponent<MeshRenderer>().materials = new[] { back.backfacemat, (Material)asset(typeof(Material), "shine") };
 		face.GetComponent<MeshRenderer>().materials = new Material[] { s.panelwithpictmat, s.greenokmat };
 		s.soundbut.GetComponent<MeshRenderer>().materials = new Material[] { s.soundbutmat };
 		s.playbut.GetComponent<MeshRenderer>().materials = new Material[] { s.playbutmat };
