@@ -26,7 +26,7 @@ namespace UnityEngine {
 			if (g == null) return;
 			g.destroyed = true;
 			Engine.objects.Remove(g);
-			foreach (var child in Engine.objects.Where(c => c.transform.parent == g.transform).ToList()) Destroy(child);
+			foreach (var child in g.transform.children) Destroy(child);
 		}
 	}
 
@@ -70,6 +70,7 @@ namespace UnityEngine {
 	public class Transform : Component {
 		public Vector3 position, eulerAngles, localScale = new Vector3(1, 1, 1);
 		public Transform parent;
+		internal List<GameObject> children => Engine.objects.Where(c => c.transform.parent == this).ToList();
 
 		public void Translate(Vector3 v) { Translate(v.x, v.y, v.z); }
 		public void Translate(float x, float y, float z) { position = new Vector3(position.x + x, position.y + y, position.z + z); }
@@ -80,7 +81,7 @@ namespace UnityEngine {
 			eulerAngles = new Vector3(eulerAngles.x + axis.x * angle, eulerAngles.y + axis.y * angle, eulerAngles.z + axis.z * angle);
 			double a = axis.y * angle * System.Math.PI / 180, x = position.x - pivot.x, z = position.z - pivot.z;
 			position = new Vector3(pivot.x + (float)(x * System.Math.Cos(a) + z * System.Math.Sin(a)), position.y, pivot.z + (float)(z * System.Math.Cos(a) - x * System.Math.Sin(a)));
-			foreach (var child in Engine.objects.Where(c => c.transform.parent == this).ToList()) child.transform.turn(axis, angle, pivot);
+			foreach (var child in children) child.transform.turn(axis, angle, pivot);
 		}
 	}
 
