@@ -709,7 +709,7 @@ public class level1 : MonoBehaviour {
 									StartCoroutine(setplay());
 									
 									
-									stopclick=false;
+									stopclick=neoni;
 									
 								    playbutmat.mainTexture=playonn;
 									playison=true;
@@ -725,7 +725,7 @@ public class level1 : MonoBehaviour {
 							// The panel index loop must come after the menu and button checks.
 							// stopclick blocks further picks while two panels are face up or the
 							// game is paused.
-							if(hit1.collider.gameObject.name!=null && !stopclick){
+							if(hit1.collider.gameObject.name!=null && hit1.collider.gameObject.name!="off" && !stopclick){
 							
 								for(int i=1; i<=skokoicheek; i++){
 							
@@ -1004,8 +1004,10 @@ public class level1 : MonoBehaviour {
 			
 			yield return new WaitForSeconds (2);
 		
-			panel1.gameObject.transform.parent=here.gameObject.transform;
-			panel2.gameObject.transform.parent=here.gameObject.transform;
+			if(here!=null){
+				panel1.gameObject.transform.parent=here.gameObject.transform;
+				panel2.gameObject.transform.parent=here.gameObject.transform;
+			}
 			
 			pan1.gameObject.SetActive(false);
 			pan2.gameObject.SetActive(false);

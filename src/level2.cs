@@ -458,15 +458,15 @@ public class level2 : MonoBehaviour {
                                         StartCoroutine(musicplay(click,0));
                                         Time.timeScale = 1;
                                         StartCoroutine(setplay());
-                                        stopclick = false;
+                                        stopclick = neoni;
                                         playbutmat.mainTexture = playonn; 
                                         playison = true;
                                         dontcallmenu = false;
                                     }
                                 }
                                 // Matches the hit object to a panel by name; matched panels are
-                                // renamed "off" so they no longer match any entry.
-                                if (hit1.collider.gameObject.name != null && stopclick == false)
+                                // renamed "off" and skipped.
+                                if (hit1.collider.gameObject.name != null && hit1.collider.gameObject.name != "off" && stopclick == false)
                                 {
                                     for (int g = 1; g <= skokoicheek; g++)
                                     {
@@ -595,10 +595,13 @@ public class level2 : MonoBehaviour {
     IEnumerator change(GameObject panel1,GameObject panel2,GameObject pan1,GameObject pan2)
     {
         // Lets the green tint show for 2 s before the pair's backs are disabled; the faces are
-        // reparented first so disabling the backs doesn't hide them.
+        // reparented first so disabling the backs doesn't hide them (unless "here" is gone).
         yield return new WaitForSeconds(2);
-        panel1.gameObject.transform.parent = here.gameObject.transform;
-        panel2.gameObject.transform.parent = here.gameObject.transform;
+        if (here != null)
+        {
+            panel1.gameObject.transform.parent = here.gameObject.transform;
+            panel2.gameObject.transform.parent = here.gameObject.transform;
+        }
         pan1.gameObject.SetActive(false);
         pan2.gameObject.SetActive(false);
     }

@@ -39,6 +39,7 @@ public class numberstests : game {
 		Assert.InRange(timer(), before + 1, before + 2);
 		Assert.Contains("\"+2 sec\"", string.Join("\n", look()));
 		Assert.Equal(c + " is not on the screen\n", run("click " + c));
+		Assert.DoesNotContain("sound click", run("click off", "wait 0.1"));
 		run("wait 2.5");
 		Assert.Null(line(a));
 		Assert.Equal(2, look().Count(l => l.Contains("greenoktex")));

@@ -11,6 +11,8 @@ public class picturestests : game {
 		var faces = pictures();
 		Assert.Equal(6, faces.Count);
 		Assert.All(faces.Values, f => Assert.StartsWith("temppicture", f));
+		run(faces.GroupBy(p => p.Value).First().Select(p => "click " + p.Key).Append("wait 0.1").ToArray());
+		Assert.DoesNotContain("sound click", run("click off", "wait 0.1"));
 		clear();
 		Assert.Contains("scene 2", run("wait 2"));
 		Assert.Equal(1, working.level);
