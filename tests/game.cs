@@ -51,8 +51,8 @@ public class game {
 		return shown + run("wait 3");
 	}
 
-	// Finds every pair of the round, one pair after the other.
-	protected void clear() {
-		foreach (var pair in pictures().GroupBy(p => p.Value)) run(pair.Select(p => "click " + p.Key).ToArray());
+	// Finds the pairs of the round, all of them or the first few, one pair after the other.
+	protected void clear(int pairs = int.MaxValue) {
+		foreach (var pair in pictures().GroupBy(p => p.Value).Take(pairs)) run(pair.Select(p => "click " + p.Key).ToArray());
 	}
 }

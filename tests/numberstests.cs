@@ -146,7 +146,7 @@ public class numberstests : game {
 	[Fact]
 	public void the_shine_skips_found_pairs() {
 		begin("numberss");
-		foreach (var pair in pictures().GroupBy(p => p.Value).Take(2)) run(pair.Select(p => "click " + p.Key).ToArray());
+		clear(2);
 		run("wait 15");
 		Assert.Equal(2, look().Count(l => char.IsDigit(l[0])));
 	}

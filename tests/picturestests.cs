@@ -11,7 +11,8 @@ public class picturestests : game {
 		var faces = pictures();
 		Assert.Equal(6, faces.Count);
 		Assert.All(faces.Values, f => Assert.StartsWith("temppicture", f));
-		run(faces.GroupBy(p => p.Value).First().Select(p => "click " + p.Key).Append("wait 0.1").ToArray());
+		clear(1);
+		run("wait 0.1");
 		Assert.DoesNotContain("sound click", run("click off", "wait 0.1"));
 		clear();
 		Assert.Contains("scene 2", run("wait 2"));
