@@ -904,12 +904,7 @@ public class level1 : MonoBehaviour {
 	/// </summary>
 	void makepanel(float xx, float yy){
 		
-		float perem=(float)xx;
-		float perem1=(float)yy;
-		float chekalo=perem*perem1;
-		int chekalo1=(int)chekalo;
-		
-		skokoicheek=chekalo1;
+		skokoicheek=(int)(xx*yy);
 		lefttowin=skokoicheek;
 		
 		

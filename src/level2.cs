@@ -533,11 +533,9 @@ public class level2 : MonoBehaviour {
     /// </summary>
     void makepanel(float xx, float yy)
     {
-        float pp = xx * yy;
-        int pp1 = (int) pp;
         // Also resets lefttowin; the count must be even or one panel stays unpaired and lefttowin
         // never reaches 0.
-        skokoicheek = pp1;
+        skokoicheek = (int)(xx * yy);
         lefttowin = skokoicheek;
         int pictnamee = 1;
         float xxx, yyy;
