@@ -537,7 +537,7 @@ public class level2 : MonoBehaviour {
         // never reaches 0.
         skokoicheek = (int)(xx * yy);
         lefttowin = skokoicheek;
-        int pictnamee = 1;
+        int panelindex = 1;
         float xxx, yyy;
         xxx = 0; yyy = 0;
         // Offsets centre the grid: for n columns x runs from 1-(n+1)/2 to n-(n+1)/2.
@@ -558,22 +558,22 @@ public class level2 : MonoBehaviour {
         {
             for (float k = 1; k <= yy; k++)
             {
-                dopanel[pictnamee].mainpanel = Instantiate(panel, new Vector3(xxx + i, yyy + -k, 0), Quaternion.identity) as GameObject;
-                dopanel[pictnamee].xposition = dopanel[pictnamee].mainpanel.transform.position.x;
-                dopanel[pictnamee].yposition = dopanel[pictnamee].mainpanel.transform.position.y;
+                dopanel[panelindex].mainpanel = Instantiate(panel, new Vector3(xxx + i, yyy + -k, 0), Quaternion.identity) as GameObject;
+                dopanel[panelindex].xposition = dopanel[panelindex].mainpanel.transform.position.x;
+                dopanel[panelindex].yposition = dopanel[panelindex].mainpanel.transform.position.y;
                 // The picture face sits slightly behind the back and is turned 180 degrees, so it
                 // shows after the parent rotates half a turn.
-                dopanel[pictnamee].offpanel = Instantiate(panelwithpicture, new Vector3(xxx + i, yyy + -k, 0.056f), Quaternion.identity) as GameObject;
-                dopanel[pictnamee].offpanel.transform.Rotate(new Vector3(0, 1, 0), 180);
-                dopanel[pictnamee].offpanel.transform.parent = dopanel[pictnamee].mainpanel.transform;
+                dopanel[panelindex].offpanel = Instantiate(panelwithpicture, new Vector3(xxx + i, yyy + -k, 0.056f), Quaternion.identity) as GameObject;
+                dopanel[panelindex].offpanel.transform.Rotate(new Vector3(0, 1, 0), 180);
+                dopanel[panelindex].offpanel.transform.parent = dopanel[panelindex].mainpanel.transform;
                 // The name doubles as the panel's id for click lookup, bli() and the cleanup
                 // loops.
-                dopanel[pictnamee].mainpanel.name = pictnamee.ToString();
+                dopanel[panelindex].mainpanel.name = panelindex.ToString();
                 // Must come after lower slots are filled, since givemenumber counts ids already
                 // given in dopanel.
-                dopanel[pictnamee].pictname = givemenumber();
-                dopanel[pictnamee].offpanel.gameObject.GetComponent<MeshRenderer>().material.SetTexture("_MainTex", picture[dopanel[pictnamee].pictname]);
-                pictnamee++;
+                dopanel[panelindex].pictname = givemenumber();
+                dopanel[panelindex].offpanel.gameObject.GetComponent<MeshRenderer>().material.SetTexture("_MainTex", picture[dopanel[panelindex].pictname]);
+                panelindex++;
             }
         }
     }
