@@ -336,8 +336,8 @@ public class level2 : MonoBehaviour {
                         working.timefortimerr = working.timefortimerr - Time.deltaTime;
                         // About a 1-in-70 chance per frame to play the shine effect on a random
                         // panel; ids 1..skokoicheek match the panel names.
-                        int ll = Random.Range(0, 70);
-                        if (ll == 50)
+                        int blinkchance = Random.Range(0, 70);
+                        if (blinkchance == 50)
                         {
                             StartCoroutine(bli(Random.Range(1, skokoicheek + 1).ToString()));
                         }
